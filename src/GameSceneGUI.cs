@@ -619,6 +619,7 @@ public class GameSceneGUI : MonoBehaviour
 	void OnRestart()
 	{
 		mblevelFailure = false;
+		LoadedScreens.LoadingScreenName = "LoadGamePlayScene";
 	//Destroy all Arrow & Man Instantiate
 		//Destroy all the Arrow Instantiate
 		GameObject[] isArrow = GameObject.FindGameObjectsWithTag("arrow");
@@ -656,6 +657,7 @@ public class GameSceneGUI : MonoBehaviour
 	void GoNextLevel()
 	{
 	//Intial Condition Update	
+		LoadedScreens.LoadingScreenName = "LoadGamePlayScene";
 		GetComponent<ObjectCount>()._arrowCount  = 10;
 		GetComponent<ObjectCount>()._manCount  = 0;
 		GetComponent<ObjectCount>()._scoreTimer = 0;

@@ -152,8 +152,8 @@ public class LevelManager : MonoBehaviour {
 			LoadMainMenu();
 		}
 		
-		GUI.DrawTexture(new Rect(120 *(mfScreenwidth/1024), 195 *(mfScreenheight/768), strip1.width*(mfScreenwidth/1024),strip1.height*(mfScreenheight/1024)), strip1);
-		GUI.DrawTexture(new Rect(120 *(mfScreenwidth/1024), 640 *(mfScreenheight/768), strip2.width*(mfScreenwidth/1024),strip2.height*(mfScreenheight/1024)), strip2);
+		GUI.DrawTexture(new Rect(120 *(mfScreenwidth/1024), 195 *(mfScreenheight/768), strip1.width*(mfScreenwidth/1024),strip1.height*(mfScreenheight/768)), strip1);
+		GUI.DrawTexture(new Rect(120 *(mfScreenwidth/1024), 640 *(mfScreenheight/768), strip2.width*(mfScreenwidth/1024),strip2.height*(mfScreenheight/768)), strip2);
 
 
 		// Child rects inside the group are relative to its top-left corner at (210, 230) on the

@@ -259,6 +259,9 @@ public class GameTests
 		Assert.True(Drew("label 150,35 190x42 \"2\""));
 		Assert.True(Drew("label 385,35 194x44 \"100\""));
 		Assert.True(Drew("label 650,35 86x49 \"10\""));
+		Engine.Key(KeyCode.Escape);
+		Assert.Equal(0, Time.timeScale);
+		Assert.NotNull(GameObject.Find("GameManager"));
 	}
 
 	[Fact]
@@ -271,6 +274,10 @@ public class GameTests
 		Assert.Equal(1, Count._manCount);
 		Assert.True(Drew("label 385,35 194x44 \"0\""));
 		Assert.True(Drew("label 650,35 86x49 \"10\""));
+		Engine.Key(KeyCode.Escape);
+		Assert.Equal(0, Time.timeScale);
+		Engine.Key(KeyCode.Escape);
+		Assert.Equal(1, Time.timeScale);
 
 		Miss();
 		SaveLevelOne();
@@ -301,6 +308,8 @@ public class GameTests
 		Assert.Equal(10, Count._arrowCount);
 		Assert.Equal(1, Count._manCount);
 		Assert.True(Count._gameStartCondition);
+		Engine.Key(KeyCode.Escape);
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
