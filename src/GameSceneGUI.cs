@@ -254,7 +254,7 @@ public class GameSceneGUI : MonoBehaviour
 				GamePause();
 		 		break;
 		 	case "PauseScreen":
-				GameRestart();
+				GameResume();
 				break;
 			case "LevelFail":
 				Debug.Log("Application.LoadLevel(0)");
@@ -308,10 +308,9 @@ public class GameSceneGUI : MonoBehaviour
 			AnimationInitialValue();
 		}
 	}
-	void GameRestart()
+	void GameResume()
 	{
-		// The timeScale == 0 check means resuming only acts while paused. Despite its name, this
-		// method resumes play and does not reload the level.
+		// The timeScale == 0 check means resuming only acts while paused.
 		if((GetComponent<ObjectCount>()._gameStartCondition==true)&&(Time.timeScale == 0))
 		{	
 			LoadedScreens.LoadingScreenName = "LoadGamePlayScene";
@@ -437,11 +436,11 @@ public class GameSceneGUI : MonoBehaviour
 
 			GUI.matrix = mdefaultValue;      
 	
-			//Retry_Game_Button
+			//Resume_Button
 			if(GUI.Button(new Rect(410 * mfScreenwidth,263 * mfScreenheight,255 * mfScreenheight,255 * mfScreenheight),"",_pauseBtnStyle) && TouchCountValue == 1)
 			{
 				Debug.Log("OnRestart");
-				GameRestart();
+				GameResume();
 			}
 			
 			
