@@ -537,7 +537,7 @@ public class GameSceneGUI : MonoBehaviour
 				// cleared.
 				OnRestart();
 				AnimationInitialValue();
-				onLoad();
+				ReleaseTextures();
 				return; 
 			}
 			// Level 50 has no next level, so the button is hidden there.
@@ -562,7 +562,7 @@ public class GameSceneGUI : MonoBehaviour
 				}
 					GoNextLevel();
 					AnimationInitialValue();
-					onLoad();
+					ReleaseTextures();
 					return;
 				}	
 			}
@@ -601,7 +601,7 @@ public class GameSceneGUI : MonoBehaviour
 				}
 				OnRestart();
 				AnimationInitialValue();
-				onLoad();
+				ReleaseTextures();
 				return; 
 			}
 		}
@@ -802,7 +802,7 @@ public class GameSceneGUI : MonoBehaviour
 	/// Drops references to the popup textures loaded on completion or failure. The drawing code is
 	/// skipped until they are loaded again.
 	/// </summary>
-	void onLoad()
+	void ReleaseTextures()
 	{
 		mGameoverTexture = null;
 		mpopup_base =null;

@@ -284,7 +284,7 @@ public class MainSceneManager : MonoBehaviour {
 		// reloads them before the GUI runs again.
 		if(!mstartGUI)
 		{
-		onLoad();
+		ReleaseTextures();
 		}
 	}
 	void LoadLevelScene(){
@@ -360,7 +360,7 @@ public class MainSceneManager : MonoBehaviour {
 		mbMenuBtnCreateCondition						= true;
 	}
 
-	void onLoad()
+	void ReleaseTextures()
 	{
 		msoundButtonOnTexture							= null;
 		msoundButtonOffTexture							= null;
