@@ -54,16 +54,16 @@ public class MainSceneManager : MonoBehaviour {
 	#endregion Landscape
 	bool					mstartGUI;
 
-	static int				i;
+	static int				miStartCount;
 	int 					TouchCountValue;
 	Rect					isrect;
 
 	// Use this for initialization
 	void Start () {
 		// Counts Start calls across every instance, because the field is static.
-		i++;
+		miStartCount++;
 #region soud
-		if(i == 1 && i == 2)
+		if(miStartCount == 1 && miStartCount == 2)
 		{
 			AudioListener.volume=1;
 		}
@@ -80,7 +80,7 @@ public class MainSceneManager : MonoBehaviour {
 
 		// On the first Awake the counter is still zero, so the game starts muted. Sound stays off
 		// until the player presses the toggle.
-		if(i == 0)
+		if(miStartCount == 0)
 		{
 		AudioListener.volume=0;
 		}
