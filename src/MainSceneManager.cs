@@ -37,10 +37,10 @@ public class MainSceneManager : MonoBehaviour {
 
 
 	#region Landscape	
-	Rect					mrect1;
-	Rect					mrect2;
-	Rect					mrect3;
-	Rect					mrect4;
+	Rect					mplayRect;
+	Rect					mcreditRect;
+	Rect					minstructionRect;
+	Rect					mhighScoreRect;
 
 	float					mheight;
 	float					mwidth;
@@ -161,11 +161,11 @@ public class MainSceneManager : MonoBehaviour {
 			{
 				// Play and Credits pop in by scaling below 1, then spin once. Each transform
 				// builds on GUI.matrix, so it must be reset before the next button.
-				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mrect1.center);
+				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mplayRect.center);
 			}
 			else
 			{
-				GUIUtility.RotateAroundPivot(mangle, mrect1.center);
+				GUIUtility.RotateAroundPivot(mangle, mplayRect.center);
 			}
 				
 			if (GUI.Button(new Rect(100*mfScreenwidth, 450*mfScreenheight, 122*mfScreenwidth, 50*mfScreenheight), string.Empty,_playButtonStyle) && TouchCountValue == 1) {
@@ -186,11 +186,11 @@ public class MainSceneManager : MonoBehaviour {
 			
 			if(mwidth <1)
 			{
-				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mrect2.center);
+				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mcreditRect.center);
 			}
 			else
 			{
-				GUIUtility.RotateAroundPivot(mangle, mrect2.center);
+				GUIUtility.RotateAroundPivot(mangle, mcreditRect.center);
 			}
 			
 			if (GUI.Button(new Rect(720*mfScreenwidth, 450*mfScreenheight, 200*mfScreenwidth, 49*mfScreenheight), string.Empty,_creditButtonStyle) && TouchCountValue == 1) {
@@ -211,11 +211,11 @@ public class MainSceneManager : MonoBehaviour {
 			if(mwidth <1.5f)
 			{
 				
-				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mrect3.center);
+				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),minstructionRect.center);
 			}
 			else
 			{
-				GUIUtility.ScaleAroundPivot(new Vector3(mRwidth,mRheight,1),mrect3.center);
+				GUIUtility.ScaleAroundPivot(new Vector3(mRwidth,mRheight,1),minstructionRect.center);
 			}
 			
 			if (GUI.Button(new Rect(150*mfScreenwidth, 585*mfScreenheight, 297*mfScreenwidth, 44*mfScreenheight), string.Empty,_instructionButtonStyle) && TouchCountValue == 1) {
@@ -234,11 +234,11 @@ public class MainSceneManager : MonoBehaviour {
 			if(mwidth <1.5f)
 			{
 				
-				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mrect4.center);
+				GUIUtility.ScaleAroundPivot(new Vector3(mwidth,mheight,1),mhighScoreRect.center);
 			}
 			else
 			{
-				GUIUtility.ScaleAroundPivot(new Vector3(mRwidth,mRheight,1),mrect4.center);
+				GUIUtility.ScaleAroundPivot(new Vector3(mRwidth,mRheight,1),mhighScoreRect.center);
 			}
 			
 			if (GUI.Button(new Rect(550*mfScreenwidth, 585*mfScreenheight, 252*mfScreenwidth, 43*mfScreenheight), string.Empty,_highScoreButtonStyle) && TouchCountValue == 1) {
@@ -320,10 +320,10 @@ public class MainSceneManager : MonoBehaviour {
 		msoundButtonOffTexture			= Resources.Load ("Arts/MainMenuImages/MainMenuSoundOff")			as Texture ;
 		//btn rect position
 
-		mrect1							= new Rect(100*mfScreenwidth, 450*mfScreenheight, 122*mfScreenwidth, 50*mfScreenheight);
-		mrect2							= new Rect(720*mfScreenwidth, 450*mfScreenheight, 200*mfScreenwidth, 49*mfScreenheight);
-		mrect3							= new Rect(150*mfScreenwidth, 585*mfScreenheight, 297*mfScreenwidth, 44*mfScreenheight);
-		mrect4							= new Rect(550*mfScreenwidth, 585*mfScreenheight, 252*mfScreenwidth, 43*mfScreenheight);	
+		mplayRect						= new Rect(100*mfScreenwidth, 450*mfScreenheight, 122*mfScreenwidth, 50*mfScreenheight);
+		mcreditRect						= new Rect(720*mfScreenwidth, 450*mfScreenheight, 200*mfScreenwidth, 49*mfScreenheight);
+		minstructionRect				= new Rect(150*mfScreenwidth, 585*mfScreenheight, 297*mfScreenwidth, 44*mfScreenheight);
+		mhighScoreRect					= new Rect(550*mfScreenwidth, 585*mfScreenheight, 252*mfScreenwidth, 43*mfScreenheight);	
 
 		mwidth							= 0f;
 		mheight							= 0f;
