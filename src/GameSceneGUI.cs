@@ -20,7 +20,7 @@ public class GameSceneGUI : MonoBehaviour
 	private Texture mrestartButtonTexture,mrestartButtonTexture1,msoundButtonTexture,
 					msoundButtonOffTexture,mpauseButtonTexture,mplayButtonTexture;
 
-	private Rect mrect1,mrect2,mrect3,mrect4;
+	private Rect mpauseBg1Rect,mpauseBg2Rect,mpopupBg1Rect,mpopupBg2Rect;
 	private float mfangle;
 	
 	public GameObject _levelManager;
@@ -140,10 +140,10 @@ public class GameSceneGUI : MonoBehaviour
 		// Widths and heights here use the height ratio on both axes so the rotating pause
 		// backgrounds stay square on any aspect ratio. These rects supply only the rotation
 		// pivots. The labels in OnGUI rebuild the same rectangles.
-		mrect1 = new Rect( 37*mfScreenwidth,32*mfScreenheight,101*mfScreenheight,99*mfScreenheight);
-		mrect2 = new Rect( 45*mfScreenwidth,40*mfScreenheight,85*mfScreenheight,84*mfScreenheight);
-		mrect3 = new Rect( 367*mfScreenwidth,222*mfScreenheight,341*mfScreenheight,339*mfScreenheight);
-		mrect4 = new Rect( 385*mfScreenwidth,240*mfScreenheight,305*mfScreenheight,304*mfScreenheight);
+		mpauseBg1Rect = new Rect( 37*mfScreenwidth,32*mfScreenheight,101*mfScreenheight,99*mfScreenheight);
+		mpauseBg2Rect = new Rect( 45*mfScreenwidth,40*mfScreenheight,85*mfScreenheight,84*mfScreenheight);
+		mpopupBg1Rect = new Rect( 367*mfScreenwidth,222*mfScreenheight,341*mfScreenheight,339*mfScreenheight);
+		mpopupBg2Rect = new Rect( 385*mfScreenwidth,240*mfScreenheight,305*mfScreenheight,304*mfScreenheight);
 
 	}
 	void Update()
@@ -349,13 +349,13 @@ public class GameSceneGUI : MonoBehaviour
 		}
 
 		//Draw Pause Background with Rotation
-			GUIUtility.RotateAroundPivot(mfangle,  mrect1.center);
+			GUIUtility.RotateAroundPivot(mfangle,  mpauseBg1Rect.center);
 		
 		GUI.Label( new Rect(37 * mfScreenwidth,32 * mfScreenheight,101 * mfScreenheight,99 * mfScreenheight),"",_pauseBtnBg1Style);
 		GUI.matrix = mdefaultValue;
 
 			// The inner ring turns the opposite way by using the negated angle.
-			GUIUtility.RotateAroundPivot(-mfangle,  mrect2.center);
+			GUIUtility.RotateAroundPivot(-mfangle,  mpauseBg2Rect.center);
 		
 		GUI.Label( new Rect(45 * mfScreenwidth,40 * mfScreenheight,85 * mfScreenheight,84 * mfScreenheight),"",_pauseBtnBg2Style);
 		GUI.matrix = mdefaultValue;
@@ -428,10 +428,10 @@ public class GameSceneGUI : MonoBehaviour
 			GUI.DrawTexture( new Rect( 0 * mfScreenwidth , 0 * mfScreenheight, 1024 * mfScreenwidth , 768 * mfScreenheight),_pauseBg);
 
 
-				GUIUtility.RotateAroundPivot(mfangle,  mrect3.center);
+				GUIUtility.RotateAroundPivot(mfangle,  mpopupBg1Rect.center);
 				GUI.Label( new Rect(367 * mfScreenwidth,222 * mfScreenheight,341 * mfScreenheight,339 * mfScreenheight),"",_pauseBtnBg1Style);
 			GUI.matrix = mdefaultValue;    
-				GUIUtility.RotateAroundPivot(-mfangle,  mrect4.center);
+				GUIUtility.RotateAroundPivot(-mfangle,  mpopupBg2Rect.center);
 				GUI.Label( new Rect(385 * mfScreenwidth,240 * mfScreenheight,305 * mfScreenheight,304 * mfScreenheight),"",_pauseBtnBg2Style);
 
 			GUI.matrix = mdefaultValue;      
