@@ -147,7 +147,7 @@ public class LevelManager : MonoBehaviour {
 			Debug.Log("LoadMainMenu");
 			
 			AudioClip spclip =  Resources.Load ("Sounds/click2")as AudioClip;	
-			Camera.main.GetComponent<AudioSource>().clip = spclip as AudioClip;
+			Camera.main.GetComponent<AudioSource>().clip = spclip;
 			Camera.main.GetComponent<AudioSource>().Play();
 			LoadMainMenu();
 		}
@@ -196,7 +196,7 @@ public class LevelManager : MonoBehaviour {
 					_GameManager.GetComponent<XMLHandlerScript>()._gameLevel = micount;
 					LoadGamePlayScene();
 					AudioClip sclip =  Resources.Load ("Sounds/background")as AudioClip;	
-					_SoundManager.GetComponent<AudioSource>().clip = sclip as AudioClip;
+					_SoundManager.GetComponent<AudioSource>().clip = sclip;
 					_SoundManager.GetComponent<AudioSource>().Play();
 					}
 					#endregion debug
@@ -310,7 +310,7 @@ public class LevelManager : MonoBehaviour {
 		_MainSceneManger.SetActive(true);
 		this.gameObject.SetActive(false);
 		AudioClip sclip =  Resources.Load ("Sounds/MainMenuSound")as AudioClip;	
-		_SoundManager.GetComponent<AudioSource>().clip = sclip as AudioClip;
+		_SoundManager.GetComponent<AudioSource>().clip = sclip;
 		_SoundManager.GetComponent<AudioSource>().Play();
 		mfButtonsSiftValue		= 0;
 		mipageCount = 0;
@@ -333,7 +333,7 @@ public class LevelManager : MonoBehaviour {
 			{
 			case "LoadLevelScene":
 				AudioClip sclip =  Resources.Load ("Sounds/click2")as AudioClip;	
-				Camera.main.GetComponent<AudioSource>().clip	= sclip as AudioClip;
+				Camera.main.GetComponent<AudioSource>().clip	= sclip;
 				Camera.main.GetComponent<AudioSource>().Play();
 				LoadMainMenu();
 				break;

@@ -173,7 +173,7 @@ public class MainSceneManager : MonoBehaviour {
 				LoadedScreens.LoadingScreenName	= "LoadLevelScene";
 				ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads,string.Empty  ,null);
 				AudioClip sclip =  Resources.Load ("Sounds/click2")as AudioClip;	
-				Camera.main.GetComponent<AudioSource>().clip	= sclip as AudioClip;
+				Camera.main.GetComponent<AudioSource>().clip	= sclip;
 				Camera.main.GetComponent<AudioSource>().Play();
 				mstartGUI						= false;
 				LoadLevelScene();
@@ -199,7 +199,7 @@ public class MainSceneManager : MonoBehaviour {
 				ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads,string.Empty  ,null);
 				LoadCredit();
 				AudioClip sclip =  Resources.Load ("Sounds/click2")as AudioClip;	
-				Camera.main.GetComponent<AudioSource>().clip	= sclip as AudioClip;
+				Camera.main.GetComponent<AudioSource>().clip	= sclip;
 				Camera.main.GetComponent<AudioSource>().Play();
 			}
 			
@@ -224,7 +224,7 @@ public class MainSceneManager : MonoBehaviour {
 				ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads,string.Empty  ,null);
 				LoadInstruction();
 				AudioClip sclip =  Resources.Load ("Sounds/click2")as AudioClip;	
-				Camera.main.GetComponent<AudioSource>().clip = sclip as AudioClip;
+				Camera.main.GetComponent<AudioSource>().clip = sclip;
 				Camera.main.GetComponent<AudioSource>().Play();
 			}
 			
@@ -391,7 +391,7 @@ public class MainSceneManager : MonoBehaviour {
 		LoadedScreens.LoadingScreenName	= "LoadMainScene";
 		ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads,string.Empty  ,null);
 		AudioClip sclip =  Resources.Load ("Sounds/click2")as AudioClip;	
-		Camera.main.GetComponent<AudioSource>().clip	= sclip as AudioClip;
+		Camera.main.GetComponent<AudioSource>().clip	= sclip;
 		Camera.main.GetComponent<AudioSource>().Play();
 		mMainMenuBg.renderer.material.mainTexture		= mMainmenuBgImage;
 		
