@@ -621,8 +621,7 @@ public class GameSceneGUI : MonoBehaviour
 		LoadedScreens.LoadingScreenName = "LoadGamePlayScene";
 	//Destroy all Arrow & Man Instantiate
 		//Destroy all the Arrow Instantiate
-		GameObject[] isArrow = GameObject.FindGameObjectsWithTag("arrow");
-		foreach(GameObject Obj in isArrow)
+		foreach(GameObject Obj in GameObject.FindGameObjectsWithTag("arrow"))
 		{
 			Destroy(Obj);
 		}
@@ -697,8 +696,7 @@ public class GameSceneGUI : MonoBehaviour
 		}
 		 
 		//Destroy All Arrows
-		GameObject[] isArrow = GameObject.FindGameObjectsWithTag("arrow");
-		foreach(GameObject Obj in isArrow)
+		foreach(GameObject Obj in GameObject.FindGameObjectsWithTag("arrow"))
 		{
 			Destroy(Obj);
 		}
@@ -726,13 +724,11 @@ public class GameSceneGUI : MonoBehaviour
 	{
 		yield return new WaitForSeconds(2);
 		mblevelComplete = true;
-		GameObject[] temp = GetComponent<XMLHandlerScript>().mObjectArray;
-		foreach(GameObject Obj in temp)
+		foreach(GameObject Obj in GetComponent<XMLHandlerScript>().mObjectArray)
 		{
 			Destroy(Obj);
 		}
-		GameObject[] isArrow = GameObject.FindGameObjectsWithTag("arrow");
-		foreach(GameObject arr in isArrow)
+		foreach(GameObject arr in GameObject.FindGameObjectsWithTag("arrow"))
 		{
 			Destroy(arr);
 		}
@@ -818,8 +814,7 @@ public class GameSceneGUI : MonoBehaviour
 	/// </summary>
 	float ScorePercentage()
 	{
-		float score = (float)GetComponent<ObjectCount>()._levelScore/(float)GetComponent<ObjectCount>()._totalLevelScore * 100f;
-		return score ;
+		return (float)GetComponent<ObjectCount>()._levelScore/(float)GetComponent<ObjectCount>()._totalLevelScore * 100f;
 	}
 	
 	/// <summary>

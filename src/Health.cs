@@ -60,8 +60,7 @@ public class Health : MonoBehaviour {
 				// search all tagged arrows again.
 				if (mcount == 1) {
 					mcount ++;
-					GameObject [] arrowobj= GameObject.FindGameObjectsWithTag("arrow");
-					foreach (GameObject obj in arrowobj)
+					foreach (GameObject obj in GameObject.FindGameObjectsWithTag("arrow"))
 					{
 						if(obj.rigidbody)
 						obj.rigidbody.isKinematic = true;
