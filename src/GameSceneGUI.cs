@@ -683,14 +683,14 @@ public class GameSceneGUI : MonoBehaviour
 	/// </summary>
 	void LoadingLevelScene()
 	{
-		GameObject [] ISlevelContent = FindObjectsOfType(typeof(GameObject)) as GameObject[];
+		GameObject [] sceneObjects = FindObjectsOfType(typeof(GameObject)) as GameObject[];
 		
-		for (int level = 0; level < ISlevelContent.Length; level++)
+		for (int i = 0; i < sceneObjects.Length; i++)
 		{
-			if(ISlevelContent[level].name!="Directional light" && ISlevelContent[level].name!="Main Camera" && 
-				ISlevelContent[level].name!="GameManager" && ISlevelContent[level].name != "SoundManger" && ISlevelContent[level].name != "LifeLost")	
+			if(sceneObjects[i].name!="Directional light" && sceneObjects[i].name!="Main Camera" && 
+				sceneObjects[i].name!="GameManager" && sceneObjects[i].name != "SoundManger" && sceneObjects[i].name != "LifeLost")	
 			{
-				Destroy(ISlevelContent[level]);
+				Destroy(sceneObjects[i]);
 			}
 			
 		}

@@ -299,11 +299,11 @@ public class LevelManager : MonoBehaviour {
 		
 		// Destroys every active GameObject except those whose names are listed. A renamed
 		// persistent object would be destroyed too.
-		GameObject[] bodies = FindObjectsOfType( typeof( GameObject ) ) as GameObject[];
-		for(int i = 0; i < bodies.Length; i++ ){
-			if(bodies[i].name != "Directional light" && bodies[i].name != "Main Camera" && bodies[i].name != "GameManager" && bodies[i].name != "SoundManger" && bodies[i].name != "LevelManager" && bodies[i].name != "LifeLost")
+		GameObject[] sceneObjects = FindObjectsOfType( typeof( GameObject ) ) as GameObject[];
+		for(int i = 0; i < sceneObjects.Length; i++ ){
+			if(sceneObjects[i].name != "Directional light" && sceneObjects[i].name != "Main Camera" && sceneObjects[i].name != "GameManager" && sceneObjects[i].name != "SoundManger" && sceneObjects[i].name != "LevelManager" && sceneObjects[i].name != "LifeLost")
 			{
-				Destroy(bodies[i]);
+				Destroy(sceneObjects[i]);
 			}
 		}
 		_MainSceneManger.GetComponent<MainSceneManager>().LoadMainScene();
