@@ -168,7 +168,6 @@ public class LevelManager : MonoBehaviour {
 			for (int y = 0; y < 5; y++) {
 
 				micount++;
-				DataHandler.GetUnLockLevel();
 				// Level n is playable when n - 1 <= the unlocked index. With an unlocked value of
 				// 0, only level 1 is open.
 				if(micount-1 <= DataHandler.GetUnLockLevel()){
