@@ -613,7 +613,7 @@ public class GameSceneGUI : MonoBehaviour
 	/// <summary>
 	/// Resets the current level in place. It clears arrows and men, restores 10 arrows, rolls the
 	/// score back to the level's starting score, and reloads level objects. The man count starts at
-	/// 0, presumably refilled by GamePlayObjectLoad.
+	/// 0 until GamePlayObjectLoad sets it from the loaded men.
 	/// </summary>
 	void OnRestart()
 	{
@@ -710,7 +710,7 @@ public class GameSceneGUI : MonoBehaviour
 		
 		_levelManager.SetActive(true );
 		_levelManager.GetComponent<LevelManager>().OnLoadlevel();
-		// Deactivates the object named GameManager last. If this script sits on it, its updates
+		// Deactivates the object named GameManager last. This script sits on it, so its updates
 		// and GUI stop here.
 		GameObject.Find("GameManager").SetActive(false);
 	}

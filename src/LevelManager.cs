@@ -191,7 +191,7 @@ public class LevelManager : MonoBehaviour {
 					ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, string.Empty , null);
 					
 					// The level number is passed before LoadGamePlayScene, because that method
-					// calls XMLHandlerScript.OnStart, which presumably reads it.
+					// calls XMLHandlerScript.OnStart, which reads it.
 					_GameManager.GetComponent<XMLHandlerScript>()._gameLevel = micount;
 					LoadGamePlayScene();
 					AudioClip sclip =  Resources.Load ("Sounds/background")as AudioClip;	

@@ -7,9 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of DESIGN.md's list, each starting the game afresh through player/'s scenes, with
-/// no stored progress, and playing it by taps, drags and keys as the typed commands do. Points are
-/// GUI pixels on the 1024x768 screen, origin top-left.
+/// One test for each thing the game does, each starting the game afresh through player/'s scenes,
+/// with no stored progress, and playing it by taps, drags and keys as the typed commands do. Points
+/// are GUI pixels on the 1024x768 screen, origin top-left.
 /// </summary>
 public class GameTests
 {
